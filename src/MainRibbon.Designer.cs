@@ -16,6 +16,16 @@ namespace FireRecord
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup rgResources;
         internal Microsoft.Office.Tools.Ribbon.RibbonEditBox tbPassword;
         internal Microsoft.Office.Tools.Ribbon.RibbonGroup rgUpdater;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnAddCheckbox;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnShortcutsManager;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSaveAsPDF;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnImportResource;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnRemoveResource;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSetEN;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnSetRS;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnCheckForUpdates;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnTest;
+        internal Microsoft.Office.Tools.Ribbon.RibbonButton btnContentControl;
 
         public MainRibbon()
             : base(Globals.Factory.GetRibbonFactory())

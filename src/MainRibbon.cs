@@ -25,12 +25,40 @@ namespace FireRecord
 
         /////////////////////////////////////////////////// docum/lang ev
         /////////////////////////////////////////////////////////////////
+        private void MainRibbon_Load(object sender, RibbonUIEventArgs e)
+        {
+            // the shortcuts popup, from the saved configuration
+            CreateCommandBar("FireRecord_Shortcuts");
+            System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+            config.XmlResolver = null;
+            try {
+                config.LoadXml(System.IO.File.ReadAllText(NanoTechnologies.Resources.ResourceManager
+                    .FetchResource("shortcuts.xml", "shortcuts"))); }
+            catch { }
+            ReloadShortcuts(config);
+
+            // row commands in Word's "Table Cells" menu
+            var tableCells = Application.CommandBars["Table Cells"];
+            var addRow = AppendBarButton(tableCells, "Add Row", null, true);
+            addRow.Tag = "FireRecord_AddRow";
+            addRow.Click += AddRow_Click;
+            var addRows = AppendBarButton(tableCells, "Add Rows");
+            addRows.Tag = "FireRecord_AddRows";
+            addRows.Click += AddRows_Click;
+
+            Application.DocumentActivate += DocumentActivated;
+
+            NanoTechnologies.Localization.Languages.LanguageChanged += LanguageChanged;
+            LanguageChanged(NanoTechnologies.Localization.Languages.Current);
+        }
+
 
         private void DocumentActivated(Microsoft.Office.Interop.Word.Document Doc)
         {
-            // This runs on every activation, so the handler is attached again each time the same
-            // document is activated, and the popup can then open once per attachment.
+            // This runs on every activation of the same document, so the handler is detached
+            // first and the popup opens once per double-click.
             var doc = Globals.Factory.GetVstoObject(Doc);
+            doc.BeforeDoubleClick -= ActiveDocument_BeforeDoubleClick;
             doc.BeforeDoubleClick += ActiveDocument_BeforeDoubleClick;
 
             // check for updates on the start
@@ -250,6 +278,40 @@ namespace FireRecord
             ctrl.BeginGroup = begingroup;
 
             return ctrl;
+        }
+
+        private void ReloadShortcuts(System.Xml.XmlDocument config)
+        {
+            var cmdBar = Application.CommandBars["FireRecord_Shortcuts"];
+            foreach (var ctrl in cmdBar.Controls.OfType<Office.CommandBarControl>().ToList())
+                ctrl.Delete();
+
+            // one button per picture in the resource cache
+            var resources = AppendSubPopup(cmdBar, NanoTechnologies.Localization.Languages.Current["$Shortcuts.Resources"]);
+            resources.Tag = "Resources";
+            foreach (var file in System.IO.Directory.CreateDirectory(Tools.Settings.ResourceCache).GetFiles())
+            {
+                if (file.Name == "config.resources.xml") continue;
+                var button = AppendBarButton(resources, file.Name);
+                button.Tag = file.FullName;
+                button.Click += ResourceRequested;
+            }
+
+            if (config.DocumentElement != null)
+                AppendShortcuts(config.DocumentElement, cmdBar, null);
+        }
+
+        // Groups become popups and options buttons, under the popup when there is one.
+        private void AppendShortcuts(System.Xml.XmlNode node, Office.CommandBar cmdBar, Office.CommandBarPopup popup)
+        {
+            foreach (System.Xml.XmlElement item in node.ChildNodes.OfType<System.Xml.XmlElement>())
+            {
+                string caption = item.GetAttribute("Caption");
+                if (item.Name == "Group")
+                    AppendShortcuts(item, null, popup == null ? AppendSubPopup(cmdBar, caption) : AppendSubPopup(popup, caption));
+                else
+                    (popup == null ? AppendBarButton(cmdBar, caption) : AppendBarButton(popup, caption)).Click += ShortcutOpt_Click;
+            }
         }
 
         ////////////////////////////////////////////////// shortcuts logic
@@ -675,9 +737,9 @@ namespace FireRecord
             try
             {
                 // The dropdown labels are numbers starting at "0", while Word's Tables collection
-                // starts at 1. Choosing "0", or a number larger than the table count, throws, and
-                // the selection is then cleared.
-                SelectedTable = ActiveDocument.Tables[Convert.ToInt32(ddSelectTable.SelectedItem.Label)];
+                // starts at 1, so label N selects table N + 1. A number past the table count
+                // throws, and the selection is then cleared.
+                SelectedTable = ActiveDocument.Tables[Convert.ToInt32(ddSelectTable.SelectedItem.Label) + 1];
                 SelectedTable.Select();
             }
             catch (System.Exception exc)
