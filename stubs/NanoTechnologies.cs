@@ -29,7 +29,9 @@ namespace NanoTechnologies.Localization
         {
             Label = label;
             var doc = new XmlDocument { XmlResolver = null };
-            doc.Load(Path.Combine(Path.GetDirectoryName(typeof(Language).Assembly.Location), "Languages", label + ".xml"));
+            // CodeBase, not Location: a host may run the add-in from a shadow copy.
+            string folder = Path.GetDirectoryName(new Uri(typeof(Language).Assembly.CodeBase).LocalPath);
+            doc.Load(Path.Combine(folder, "Languages", label + ".xml"));
             foreach (XmlElement text in doc.DocumentElement.ChildNodes.OfType<XmlElement>())
                 texts[text.GetAttribute("Key")] = text.InnerText;
         }
