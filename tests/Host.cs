@@ -84,6 +84,9 @@ namespace FireRecord.Tests
                 timer.Start();
                 try { action(); }
                 catch (Exception exc) { error = exc; }
+                // Windows of other threads (the update check) may still be on their way.
+                for (var until = DateTime.Now.AddSeconds(20); queue.Count > 0 && DateTime.Now < until; Thread.Sleep(20))
+                    Application.DoEvents();
                 timer.Dispose();
             });
             thread.SetApartmentState(ApartmentState.STA);
