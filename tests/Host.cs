@@ -22,6 +22,8 @@ namespace FireRecord.Tests
 
         public Host(string version = "v1.0.0", Action<Host> before = null)
         {
+            // Each activation checks for updates in the background: let the last test's checks end first.
+            Thread.Sleep(300);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
             Environment.SetEnvironmentVariable("GHUPDATER_ROOT", Path.Combine(Root, "releases"));
             Directory.CreateDirectory(Release);
