@@ -29,13 +29,7 @@ namespace FireRecord
         {
             // the shortcuts popup, from the saved configuration
             CreateCommandBar("FireRecord_Shortcuts");
-            System.Xml.XmlDocument config = new System.Xml.XmlDocument();
-            config.XmlResolver = null;
-            try {
-                config.LoadXml(System.IO.File.ReadAllText(NanoTechnologies.Resources.ResourceManager
-                    .FetchResource("shortcuts.xml", "shortcuts"))); }
-            catch { }
-            ReloadShortcuts(config);
+            ReloadShortcuts(LoadShortcuts());
 
             // row commands in Word's "Table Cells" menu
             var tableCells = Application.CommandBars["Table Cells"];
@@ -297,7 +291,7 @@ namespace FireRecord
                 button.Click += ResourceRequested;
             }
 
-            if (config.DocumentElement != null)
+            if (config?.DocumentElement != null)
                 AppendShortcuts(config.DocumentElement, cmdBar, null);
         }
 
@@ -562,7 +556,8 @@ namespace FireRecord
             control.SetCheckedSymbol(82, "Wingdings 2");
             control.SetUncheckedSymbol(163, "Wingdings 2");
         }
-        private void ShortcutsManager_Click(object sender, RibbonControlEventArgs e)
+        // The saved shortcuts configuration, or null when there is none yet.
+        private System.Xml.XmlDocument LoadShortcuts()
         {
             System.Xml.XmlDocument doc = null;
             try {
@@ -576,6 +571,11 @@ namespace FireRecord
                 doc2.LoadXml(System.IO.File.ReadAllText(shortcutsPath));
                 doc = doc2; }
             catch { }
+            return doc;
+        }
+        private void ShortcutsManager_Click(object sender, RibbonControlEventArgs e)
+        {
+            System.Xml.XmlDocument doc = LoadShortcuts();
 
             using (var sm = new Configuration.ShortcutsManager(doc))
             {
