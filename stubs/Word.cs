@@ -75,7 +75,7 @@ namespace Microsoft.Office.Interop.Word
         public ContentControls ContentControls { get; } = new ContentControls();
         public Selection Selection { get; }
         /// <summary>The body outside the tables; its position is after the last table.</summary>
-        public Range Content => new Range(this, null, 0, 0);
+        public Range Content => new Range(this, null, null, null);
 
         public Range Range(ref object Start, ref object End) => new Range(this, null, (int)Start, (int)End);
 
@@ -168,7 +168,7 @@ namespace Microsoft.Office.Interop.Word
 
         internal Cell(Table table) { Table = table; }
 
-        public Range Range => new Range(Table.Document, this, 0, 0);
+        public Range Range => new Range(Table.Document, this, null, null);
         public int RowIndex => Table.Rows.FindIndex(row => row.Contains(this)) + 1;
         public int ColumnIndex => Table.Rows[RowIndex - 1].IndexOf(this) + 1;
         public Cell Next => Table.AllCells.SkipWhile(cell => cell != this).Skip(1).FirstOrDefault();
@@ -189,11 +189,12 @@ namespace Microsoft.Office.Interop.Word
         private readonly Cell cell;
         private readonly int? start, end;
 
-        internal Range(Document document, Cell cell, int start, int end)
+        internal Range(Document document, Cell cell, int? start, int? end)
         {
             Document = document;
             this.cell = cell;
-            if (cell == null && (start != 0 || end != 0)) { this.start = start; this.end = end; }
+            this.start = start;
+            this.end = end;
         }
 
         public int Start => cell != null ? Document.StartOf(cell) : start ?? Document.StartOf(null);
