@@ -60,17 +60,7 @@ namespace FireRecord.Example
                 case "click": ribbon.Controls.OfType<RibbonButton>().First(c => c.Name == args[1]).PerformClick(); break;
                 case "text": ribbon.Controls.OfType<RibbonEditBox>().First(c => c.Name == args[1]).PerformTextChanged(Rest(line, 2)); break;
                 case "choose": ribbon.Controls.OfType<RibbonDropDown>().First(c => c.Name == args[1]).PerformSelect(args[2]); break;
-                case "menu":
-                    string[] path = Rest(line, 1).Split('/');
-                    CommandBarControl ctrl = null;
-                    var controls = word.CommandBars[path[0]].Controls;
-                    foreach (string caption in path.Skip(1))
-                    {
-                        ctrl = controls.First(c => c.Caption == caption);
-                        controls = (ctrl as CommandBarPopup)?.Controls;
-                    }
-                    ctrl.Execute();
-                    break;
+                case "menu": word.CommandBars.ControlAt(Rest(line, 1)).Execute(); break;
                 case "show": Show(word, ribbon); break;
                 default: throw new ArgumentException("unknown command " + args[0]);
             }

@@ -22,6 +22,20 @@ namespace Microsoft.Office.Core
 
         public CommandBar this[string name] => bars.First(bar => bar.Name == name);
 
+        /// <summary>For the host: the control found by "BAR/CAPTION/...", as the user points at it.</summary>
+        public CommandBarControl ControlAt(string path)
+        {
+            string[] captions = path.Split('/');
+            CommandBarControl ctrl = null;
+            var controls = this[captions[0]].Controls;
+            foreach (string caption in captions.Skip(1))
+            {
+                ctrl = controls.First(c => c.Caption == caption);
+                controls = (ctrl as CommandBarPopup)?.Controls;
+            }
+            return ctrl;
+        }
+
         public CommandBar Add(object Name, object Position, object MenuBar, object Temporary)
         {
             var bar = new CommandBar((string)Name);

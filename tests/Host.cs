@@ -40,18 +40,7 @@ namespace FireRecord.Tests
         public Word.Document Doc => Word.ActiveDocument;
         public T Control<T>(string name) where T : RibbonControl => Ribbon.Controls.OfType<T>().First(c => c.Name == name);
 
-        public CommandBarControl Menu(string path)
-        {
-            string[] captions = path.Split('/');
-            CommandBarControl ctrl = null;
-            var controls = Word.CommandBars[captions[0]].Controls;
-            foreach (string caption in captions.Skip(1))
-            {
-                ctrl = controls.First(c => c.Caption == caption);
-                controls = (ctrl as CommandBarPopup)?.Controls;
-            }
-            return ctrl;
-        }
+        public CommandBarControl Menu(string path) => Word.CommandBars.ControlAt(path);
 
         public Word.Table Table(int rows, int columns, string text = null)
         {
