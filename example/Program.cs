@@ -80,7 +80,7 @@ namespace FireRecord.Example
                         Console.WriteLine($"  ({cell.RowIndex},{cell.ColumnIndex}) '{cell.Range.Text}'" + Controls(cell.Range.ContentControls));
                 }
                 foreach (var shape in doc.Shapes)
-                    Console.WriteLine($"Shape {shape.FileName} {shape.Width}x{shape.Height} {shape.WrapFormat.Type} embedded={shape.Embedded}");
+                    Console.WriteLine($"Shape {shape.FileName} {shape.Width}x{shape.Height} {shape.WrapFormat.Type} embedded={shape.Embedded} anchor={shape.Anchor.Start}");
                 Console.WriteLine("Body:" + Controls(doc.ContentControls));
             }
             foreach (var tab in ribbon.Tabs)

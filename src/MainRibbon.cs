@@ -328,8 +328,8 @@ namespace FireRecord
             object anchor = Application.Selection.Range;
 
             Microsoft.Office.Interop.Word.Shape shape = shapes.AddPicture(fileName,
-                ref linkToFile, ref saveWithDocument, ref anchor,
-                System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing);
+                ref linkToFile, ref saveWithDocument,
+                System.Type.Missing, System.Type.Missing, System.Type.Missing, System.Type.Missing, ref anchor);
             shape.WrapFormat.Type = Microsoft.Office.Interop.Word.WdWrapType.wdWrapInline;
 
             shape.LockAspectRatio = Office.MsoTriState.msoTrue;

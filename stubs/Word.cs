@@ -294,8 +294,8 @@ namespace Microsoft.Office.Interop.Word
 
     public class Shapes : List<Shape>
     {
-        public Shape AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument, ref object Anchor,
-            object Left, object Top, object Width, object Height)
+        public Shape AddPicture(string FileName, ref object LinkToFile, ref object SaveWithDocument,
+            object Left, object Top, object Width, object Height, ref object Anchor)
         {
             using (var image = System.Drawing.Image.FromFile(FileName))
             {

@@ -39,7 +39,8 @@ namespace FireRecord.Tests
         public void PickingAResourceInsertsThePictureAtHalfSize()
         {
             var host = new Host(before: h => Picture(Tools.Settings.ResourceCache, "logo.png"));
-            host.Table(2, 2).Cell(1, 2).Range.Select();
+            var cell = host.Table(2, 2).Cell(1, 2);
+            cell.Range.Select();
 
             host.Menu("FireRecord_Shortcuts/Resources/logo.png").Execute();
 
@@ -47,6 +48,7 @@ namespace FireRecord.Tests
             Assert.Equal(Word.WdWrapType.wdWrapInline, shape.WrapFormat.Type);
             Assert.Equal(new[] { 20f, 10f }, new[] { shape.Width, shape.Height });
             Assert.True(shape.Embedded);
+            Assert.Equal(cell.Range.Start, shape.Anchor.Start);
         }
     }
 }
