@@ -564,12 +564,12 @@ namespace FireRecord
                 string shortcutsPath = NanoTechnologies.Resources.ResourceManager
                     .FetchResource("shortcuts.xml", "shortcuts");
 
-                System.Xml.XmlDocument doc2 = new System.Xml.XmlDocument();
+                System.Xml.XmlDocument loaded = new System.Xml.XmlDocument();
                 // Clearing the resolver keeps LoadXml from fetching external DTDs or entities
                 // named in the file.
-                doc2.XmlResolver = null;
-                doc2.LoadXml(System.IO.File.ReadAllText(shortcutsPath));
-                doc = doc2; }
+                loaded.XmlResolver = null;
+                loaded.LoadXml(System.IO.File.ReadAllText(shortcutsPath));
+                doc = loaded; }
             catch { }
             return doc;
         }
