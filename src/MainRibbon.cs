@@ -365,8 +365,7 @@ namespace FireRecord
                 // still set afterwards, so Word's own action for the button never runs.
                 Microsoft.Office.Interop.Word.Cell cell = Application.Selection.Cells
                     .OfType<Microsoft.Office.Interop.Word.Cell>().First();
-                var range = cell.Range;
-                range.Text = Ctrl.Caption;
+                cell.Range.Text = Ctrl.Caption;
             }
             catch { }
 
